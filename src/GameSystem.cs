@@ -11,11 +11,11 @@ public class GameSystem : MonoBehaviour
    public Text[] _texts;
    public int state = 1;
    /// <summary>
-   /// Clears preferences so a previous result code never carries into a new quiz.
+   /// Clears the stored result code so a previous one never carries into a new quiz.
    /// </summary>
    void Start()
    {
-       PlayerPrefs.DeleteAll();
+       PlayerPrefs.DeleteKey("autism");
    }
 
    // Update is called once per frame

@@ -10,11 +10,11 @@ public class VK : MonoBehaviour {
     public void playu () {
 
         // This method sends imageUrl2 as the image, not ImageUrl, with link, title and description
-        // as query parameters.
+        // as escaped query parameters.
         Application.OpenURL("http://m.vk.com/share.php?" +
-            "url=" + ApplicationLink +
-            "&title=" + Title +
-            "&description=" + Description +
-            "&image=" + imageUrl2);
+            "url=" + WWW.EscapeURL(ApplicationLink) +
+            "&title=" + WWW.EscapeURL(Title) +
+            "&description=" + WWW.EscapeURL(Description) +
+            "&image=" + WWW.EscapeURL(imageUrl2));
     }
 }

@@ -77,6 +77,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => ints[key] = value;
         public static int GetInt(string key) => ints.TryGetValue(key, out var value) ? value : 0;
         public static void DeleteAll() => ints.Clear();
+        public static void DeleteKey(string key) => ints.Remove(key);
         public static void Save() { }
     }
 

@@ -61,9 +61,10 @@ public class GameTests
     public void FreshStartClearsTheStoredKeys()
     {
         PlayerPrefs.SetInt("autism", 3);
+        PlayerPrefs.SetInt("t_myads", 1);
         Scenes.Quiz();
         Scenes.Start();
-        Assert.Equal(0, PlayerPrefs.GetInt("autism"));
+        Assert.Equal((0, 1), (PlayerPrefs.GetInt("autism"), PlayerPrefs.GetInt("t_myads")));
 
         Scenes.New();
         PlayerPrefs.SetInt("t_myads", 1);
@@ -160,12 +161,13 @@ public class GameTests
     }
 
     [Fact]
-    public void VKShareOpensTheShareAddress()
+    public void VKShareOpensTheShareAddressWithItsValuesEscaped()
     {
         var vk = Scenes.Result().VK;
         vk.playu();
-        Assert.Equal(new[] { "http://m.vk.com/share.php?url=" + vk.ApplicationLink + "&title=" + vk.Title
-            + "&description=" + vk.Description + "&image=" + vk.imageUrl2 }, Application.openedURLs);
+        var values = new[] { vk.ApplicationLink, vk.Title, vk.Description, vk.imageUrl2 }.Select(WebUtility.UrlEncode).ToArray();
+        Assert.Equal(new[] { "http://m.vk.com/share.php?url=" + values[0] + "&title=" + values[1]
+            + "&description=" + values[2] + "&image=" + values[3] }, Application.openedURLs);
     }
 
     [Fact]
