@@ -13,9 +13,9 @@ namespace UnityEngine
     public class GameObject
     {
         // The objects of the scene loaded now; the host clears it to start a new, empty scene.
-        public static readonly List<GameObject> scene = new List<GameObject>();
+        public static readonly List<GameObject> scene = new();
 
-        readonly List<Component> components = new List<Component>();
+        readonly List<Component> components = new();
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
@@ -72,7 +72,7 @@ namespace UnityEngine
     // Kept in memory for the run.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        static readonly Dictionary<string, int> ints = new();
 
         public static void SetInt(string key, int value) => ints[key] = value;
         public static int GetInt(string key) => ints.TryGetValue(key, out var value) ? value : 0;
@@ -85,7 +85,7 @@ namespace UnityEngine
     public static class Application
     {
         public static int? levelAsked;
-        public static readonly List<string> openedURLs = new List<string>();
+        public static readonly List<string> openedURLs = new();
 
         public static void LoadLevel(int index) => levelAsked = index;
         public static void OpenURL(string url) => openedURLs.Add(url);
