@@ -17,14 +17,14 @@ public class Result : MonoBehaviour {
     public Text t2;
     public Text opisanie;
     public GameObject[] sprites;
-    int a;
+    int resultCode;
     private RewardBasedVideoAd rewardBasedVideo;
 
     // Use this for initialization
     void Start () {
         // Values 1 to 5 pick a result. Any other value, including the default 0 when the key is
         // absent, leaves the texts and sprites unchanged.
-        a = PlayerPrefs.GetInt("autism");
+        resultCode = PlayerPrefs.GetInt("autism");
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         RequestRewardedVideo();
         
@@ -38,8 +38,8 @@ public class Result : MonoBehaviour {
             rewardBasedVideo.Show();
         }
         // Each result writes the same title and size to t1 and t2 and activates the sprite at
-        // index a - 1, so sprites needs at least five entries.
-        if (a == 1)
+        // index resultCode - 1, so sprites needs at least five entries.
+        if (resultCode == 1)
         {
             t1.text = "вы аутист";
             t2.text = "вы аутист";
@@ -48,7 +48,7 @@ public class Result : MonoBehaviour {
             opisanie.text = "Поздравляем, вы аутист! Но это еще не предел, попробуйте еще раз!";
             sprites[0].SetActive(true);
         }
-        if (a == 2)
+        if (resultCode == 2)
         {
             t1.text = "конченый аутист";
             t2.text = "конченый аутист";
@@ -57,7 +57,7 @@ public class Result : MonoBehaviour {
             opisanie.text = "вы законченый аутист, вы круты!";
             sprites[1].SetActive(true);
         }
-        if (a == 3)
+        if (resultCode == 3)
         {
             t1.text = "аутист - гомосексуал";
             t2.text = "аутист - гомосексуал";
@@ -66,7 +66,7 @@ public class Result : MonoBehaviour {
             opisanie.text = "Вы аутист с гомосексуальными наклонностями. Но это еще не предел, попробуйте еще раз!";
             sprites[2].SetActive(true);
         }
-        if (a == 4)
+        if (resultCode == 4)
         {
             t1.text = "Вы не аутист";
             t2.text = "Вы не аутист";
@@ -76,7 +76,7 @@ public class Result : MonoBehaviour {
             sprites[3].SetActive(true);
         }
         // Results 4 and 5 share a title and size and differ only in description and sprite.
-        if (a == 5)
+        if (resultCode == 5)
         {
             t1.text = "Вы не аутист";
             t2.text = "Вы не аутист";
